@@ -167,9 +167,7 @@ public class DestroyARDart : MonoBehaviour
 							NullStr();
                                 break;
                             case "501":
-							   // 501 restores the pre-throw score plus the throw's value. From 20
-							   // with a 25 hit, that gives 45.
-							   GameManager.plyr1 = PlayerPrefs.GetInt("gameScore")+int_col;
+							   GameManager.plyr1 = PlayerPrefs.GetInt("gameScore");
 							    PlayerPrefs.SetInt("gameScore",0);
 								
 							NullStr();
@@ -200,7 +198,7 @@ public class DestroyARDart : MonoBehaviour
 							NullStr();
                                 break;
                             case "501":
-							GameManager.plyr2 = PlayerPrefs.GetInt("gameScore")+int_col;
+							GameManager.plyr2 = PlayerPrefs.GetInt("gameScore");
 							PlayerPrefs.SetInt("gameScore",0);
 							NullStr();
                                 break;

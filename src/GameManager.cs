@@ -635,9 +635,6 @@ public class GameManager : MonoBehaviour {
 				{
 					GUI.Label(scalRect_cs.scaledRect(150.4f,250.5f,458f,165f),string.Empty, computerWon);
 				}
-				// This label is drawn unconditionally after the name check, so the playerWon image
-				// is always drawn in this branch, on top of any computerWon image drawn before it.
-				GUI.Label(scalRect_cs.scaledRect(150.4f,250.5f,458f,165f),string.Empty, playerWon);
 
 				if (GUI.Button (scalRect_cs.scaledRect(100.7f,544f,563.1f,113.3f), string.Empty, optionStyle)) 
 					{
