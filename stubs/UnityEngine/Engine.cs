@@ -123,7 +123,11 @@ namespace UnityEngine
 			Drawn.Clear();
 			GUI.tap = tap;
 			foreach (MonoBehaviour b in behaviours.ToArray())
-				if (b.started && b.enabled && Live(b)) Call(b, "OnGUI");
+				if (b.started && b.enabled && Live(b))
+				{
+					Call(b, "OnGUI");
+					GUI.EndWindows();
+				}
 			GUI.tap = null;
 
 			foreach (Object o in destroyQueue.ToArray())

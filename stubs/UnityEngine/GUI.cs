@@ -11,6 +11,7 @@ namespace UnityEngine
 
 		internal static Vector3? tap;
 		static float left, top;
+		static readonly List<System.Action> windows = new List<System.Action>();
 
 		static Rect Place(Rect r) { return new Rect(r.x + left, r.y + top, r.width, r.height); }
 
@@ -42,15 +43,25 @@ namespace UnityEngine
 			Record("Texture", Place(position), "", image);
 		}
 
-		/// <summary>Draws the window and calls func with its controls placed relative to it.</summary>
+		/// <summary>The window is drawn, and func called with its controls placed relative to it, after
+		/// the OnGUI that asked for it, so on top of that OnGUI's controls.</summary>
 		public static Rect Window(int id, Rect clientRect, WindowFunction func, string text, GUIStyle style)
 		{
-			Record("Window", clientRect, text, style.normal.background);
-			left = clientRect.x;
-			top = clientRect.y;
-			func(id);
-			left = top = 0;
+			windows.Add(() =>
+			{
+				Record("Window", clientRect, text, style.normal.background);
+				left = clientRect.x;
+				top = clientRect.y;
+				func(id);
+				left = top = 0;
+			});
 			return clientRect;
+		}
+
+		internal static void EndWindows()
+		{
+			foreach (System.Action window in windows.ToArray()) window();
+			windows.Clear();
 		}
 	}
 
