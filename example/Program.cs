@@ -48,7 +48,11 @@ public static class Program
 		new GameObject("Main Camera") { tag = "MainCamera" }.AddComponent<Camera>();
 		GameObject board = new GameObject("Dartboard");
 		board.transform.position = new Vector3(0, 0, 20);
-		new GameObject("GameManager").AddComponent<GameManager>().dartBoard = board;
+		GameManager manager = new GameObject("GameManager").AddComponent<GameManager>();
+		manager.dartBoard = board;
+		// Set in the scene's inspector: the images that tell the winner on the game-over screen.
+		manager.playerWon.normal.background = new Texture2D { name = "playerWon" };
+		manager.computerWon.normal.background = new Texture2D { name = "computerWon" };
 		new GameObject("GameObject").AddComponent<DartPhysics>();
 		new GameObject("DartHit").AddComponent<AudioSource>();
 		new GameObject("DartThrough").AddComponent<AudioSource>();
