@@ -12,7 +12,7 @@ static class Game
 
 	// Swipes (dx, dy in px) found with the program to land where they are named.
 	public static readonly string Bull = Throw(0, 200), OuterBull = Throw(0, 205), Single20 = Throw(0, 250),
-		Triple20 = Throw(0, 268), Single1 = Throw(20, 250), Border = Throw(0, 320), Triple19 = Throw(-20, 139),
+		Triple20 = Throw(0, 268), Border = Throw(0, 320), Triple19 = Throw(-20, 139),
 		Triple18 = Throw(40, 255), Triple17 = Throw(20, 139), Triple16 = Throw(-52, 162), Triple15 = Throw(53, 161);
 
 	/// <summary>Long enough for the computer's three darts, hits or misses.</summary>

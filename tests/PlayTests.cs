@@ -78,22 +78,16 @@ public class PlayTests
 		Assert.Contains("dart Dart1(Clone) at (0.0, 0.0, 15.0)", output);
 	}
 
-	[Fact]
-	public void HitOnANumberFillsTheSlotAndTakesItOffTheScore()
+	/// <summary>A number's value goes into the slot and off the score; the border puts "0" there and leaves the score.</summary>
+	[Theory]
+	[InlineData(250, "20", 281)]
+	[InlineData(320, "0", 301)]
+	public void HitFillsTheNextSlotAndScoresTheNumberButNotTheBorder(int swipe, string slot, int score)
 	{
-		string output = Game.Run(Game.Start, Game.Play301, "wait 1", Game.Single20, "screen");
+		string output = Game.Run(Game.Start, Game.Play301, "wait 1", Game.Throw(0, swipe), "screen");
 		Assert.Contains("sound: DartHit", output);
-		Assert.Contains(FirstSlot + "20\"", output);
-		Assert.Contains(Player(281), output);
-	}
-
-	[Fact]
-	public void HitOnTheBorderScoresZero()
-	{
-		string output = Game.Run(Game.Start, Game.Play301, "wait 1", Game.Border, "screen");
-		Assert.Contains("sound: DartHit", output);
-		Assert.Contains(FirstSlot + "0\"", output);
-		Assert.Contains(Player(301), output);
+		Assert.Contains(FirstSlot + slot + "\"", output);
+		Assert.Contains(Player(score), output);
 	}
 
 	[Fact]

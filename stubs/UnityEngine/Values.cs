@@ -44,8 +44,7 @@ namespace UnityEngine
 
 	public static class Random
 	{
-		static System.Random generator = new System.Random();
-		public static int seed { set { generator = new System.Random(value); } }
+		static readonly System.Random generator = new System.Random();
 		/// <summary>min inclusive, max exclusive.</summary>
 		public static int Range(int min, int max) { return generator.Next(min, max); }
 	}
