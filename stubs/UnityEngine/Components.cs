@@ -7,12 +7,11 @@ namespace UnityEngine
 	public class Rigidbody : Component
 	{
 		internal Vector3 velocity;
-		internal float mass = 1;
 
-		/// <summary>One fixed step (0.02 s) of Unity's default force mode; no gravity.</summary>
+		/// <summary>One fixed step (0.02 s) of Unity's default force mode, on a mass of 1; no gravity.</summary>
 		public void AddForce(float x, float y, float z)
 		{
-			velocity = new Vector3(velocity.x + x / mass * 0.02f, velocity.y + y / mass * 0.02f, velocity.z + z / mass * 0.02f);
+			velocity = new Vector3(velocity.x + x * 0.02f, velocity.y + y * 0.02f, velocity.z + z * 0.02f);
 		}
 	}
 
