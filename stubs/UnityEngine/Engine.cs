@@ -73,12 +73,6 @@ namespace UnityEngine
 				&& Math.Abs(p.z + a.center.z - q.z - b.center.z) < (a.size.z + b.size.z) / 2;
 		}
 
-		static void Collide(GameObject target, GameObject other)
-		{
-			foreach (Component c in target.components.ToArray())
-				if (c is MonoBehaviour) Call(c, "OnCollisionEnter", new Collision(other));
-		}
-
 		/// <summary>One frame: Awake and Start for new behaviours, physics and collisions, Update,
 		/// coroutines whose wait is over, OnGUI with the frame's tap (null for none), then the
 		/// deferred Destroys.</summary>
@@ -107,8 +101,8 @@ namespace UnityEngine
 			foreach ((BoxCollider a, BoxCollider b) in hits)
 			{
 				if (!a.enabled || !b.enabled) continue;
-				Collide(a.gameObject, b.gameObject);
-				Collide(b.gameObject, a.gameObject);
+				a.gameObject.Send("OnCollisionEnter", new Collision(b.gameObject));
+				b.gameObject.Send("OnCollisionEnter", new Collision(a.gameObject));
 			}
 
 			foreach (MonoBehaviour b in behaviours.ToArray())

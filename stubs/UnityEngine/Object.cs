@@ -90,10 +90,12 @@ namespace UnityEngine
 		}
 
 		/// <summary>Calls the named method, whatever its access, on every behaviour of this object.</summary>
-		public void SendMessage(string methodName)
+		public void SendMessage(string methodName) { Send(methodName); }
+
+		internal void Send(string methodName, params object[] args)
 		{
 			foreach (Component c in components.ToArray())
-				if (c is MonoBehaviour) Engine.Call(c, methodName);
+				if (c is MonoBehaviour) Engine.Call(c, methodName, args);
 		}
 
 		public static GameObject Find(string name)
