@@ -53,9 +53,9 @@ public class DestroyARDart : MonoBehaviour
                             }
                             else
                             {
-                                // A DartPosition without a TextMesh scores "0" in the slot, but
-                                // int_col keeps the previous throw's value and ScoreDeduct
-                                // subtracts that.
+                                // A DartPosition without a TextMesh scores "0" in the slot, and
+                                // int_col is cleared so ScoreDeduct subtracts nothing.
+                                int_col = 0;
                                 GameManager.str1 = "0";
                                 isHitOutside = true;
                             }
@@ -71,6 +71,7 @@ public class DestroyARDart : MonoBehaviour
                             }
                             else
                             {
+                                int_col = 0;
                                 GameManager.str2 = "0";
                                 isHitOutside = true;
                             }
@@ -87,6 +88,7 @@ public class DestroyARDart : MonoBehaviour
                             else
                             {
                                 isHitOutside = true;
+                                int_col = 0;
                                 GameManager.str3 = "0";
                             }
 								Debug.Log(int_col+"  int_col "+GameManager.str1 + "  A  " + GameManager.str2 + "  B  " + GameManager.str3+"  C  "+DartPhysics.PlayerName);
@@ -112,7 +114,6 @@ public class DestroyARDart : MonoBehaviour
                     }
                     // The border and any other object score zero and skip ScoreDeduct, so the
                     // player's total is unchanged.
-                    ObjectDestroy();
                 }
                 else
                 {
@@ -132,11 +133,9 @@ public class DestroyARDart : MonoBehaviour
                             isHitOutside = true;
                                 GameManager.str3 = "0";
                     }
-                    ObjectDestroy();
                 }
             }
-            // Also reached after the branches above, so waitForTurn can be started twice for one
-            // dart.
+            // Every branch above ends here, so waitForTurn starts once for each dart.
             ObjectDestroy();
 	}
     /// <summary>

@@ -88,6 +88,7 @@ public class PlayTests
 		Assert.Contains("sound: DartHit", output);
 		Assert.Contains(FirstSlot + slot + "\"", output);
 		Assert.Contains(Player(score), output);
+		Assert.Equal(2, Regex.Matches(output, "waitForCreate method call").Count);
 	}
 
 	[Fact]

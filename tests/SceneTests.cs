@@ -54,6 +54,30 @@ public class SceneTests
 		Assert.DoesNotContain(Engine.Drawn, control => control.EndsWith("playerWon"));
 	}
 
+	[Fact]
+	public void HitOnANumberWithoutALabelScoresZero()
+	{
+		GameObject cell = new GameObject("Cell") { tag = "DartPosition" };
+		cell.transform.position = new Vector3(0, 0, -60);
+		cell.AddComponent<BoxCollider>();
+		GameObject thrown = new GameObject("Dart1(Clone)");
+		thrown.transform.position = cell.transform.position;
+		thrown.AddComponent<Rigidbody>();
+		thrown.AddComponent<BoxCollider>();
+		thrown.AddComponent<DestroyARDart>();
+		GameManager.GAMETYPE = "301";
+		DartPhysics.PlayerName = "firstPlayer";
+		GameManager.plyr1 = 301;
+		GameManager.str1 = null;
+		DestroyARDart.int_col = 20;
+		Engine.Frame(null);
+		Object.Destroy(cell);
+		Object.Destroy(thrown);
+		Engine.Frame(null);
+		Assert.Equal("0", GameManager.str1);
+		Assert.Equal(301, GameManager.plyr1);
+	}
+
 	/// <summary>A dart of that name lands on a cell with a Cricket, the hit's value read as DestroyARDart leaves it.</summary>
 	static void Hit(string dart, int value)
 	{
