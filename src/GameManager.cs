@@ -472,8 +472,8 @@ public class GameManager : MonoBehaviour {
 					GUI.DrawTexture(scalRect_cs.scaledRect(440f,943.3f,30f,25f), Crt_textures[PlayerPrefs.GetInt("16 count_player2")]);
 					GUI.DrawTexture(scalRect_cs.scaledRect(510f,943.3f,30f,25f), Crt_textures[PlayerPrefs.GetInt("15 count_player2")]);
 					GUI.DrawTexture(scalRect_cs.scaledRect(580f,943.3f,30f,25f), Crt_textures[PlayerPrefs.GetInt("25 count_player2")]);
-					// Player 1 is checked first, so when both sides have closed every number in
-					// the same frame only the player 1 branch runs.
+					// Each side is checked on its own, so a side that closes after the other has
+					// closed can still win on points.
 					if(PlayerPrefs.GetInt("20 count") >= 3 && PlayerPrefs.GetInt("19 count") >= 3 && PlayerPrefs.GetInt("18 count") >= 3 && PlayerPrefs.GetInt("17 count") >= 3 && PlayerPrefs.GetInt("16 count") >= 3 && PlayerPrefs.GetInt("15 count") >= 3 && PlayerPrefs.GetInt("25 count") >= 3)
 					{
 						// playerCricketGameComplete is set just above, so the nested "player2"
@@ -509,7 +509,7 @@ public class GameManager : MonoBehaviour {
 						}
 					}
 				
-					else if(PlayerPrefs.GetInt("20 count_player2") >= 3 && PlayerPrefs.GetInt("19 count_player2") >= 3 && PlayerPrefs.GetInt("18 count_player2") >= 3 && PlayerPrefs.GetInt("17 count_player2") >= 3 && PlayerPrefs.GetInt("16 count_player2") >= 3 && PlayerPrefs.GetInt("15 count_player2") >= 3 && PlayerPrefs.GetInt("25 count_player2") >= 3)
+					if(PlayerPrefs.GetInt("20 count_player2") >= 3 && PlayerPrefs.GetInt("19 count_player2") >= 3 && PlayerPrefs.GetInt("18 count_player2") >= 3 && PlayerPrefs.GetInt("17 count_player2") >= 3 && PlayerPrefs.GetInt("16 count_player2") >= 3 && PlayerPrefs.GetInt("15 count_player2") >= 3 && PlayerPrefs.GetInt("25 count_player2") >= 3)
 					{
 						// As with player 1, this assignment means the nested "player1" test can
 						// never pass; only plyr2 > plyr1 ends the game for the computer.

@@ -78,6 +78,25 @@ public class SceneTests
 		Assert.Equal(301, GameManager.plyr1);
 	}
 
+	[Fact]
+	public void CricketComputerWinsWhenItClosesAfterThePlayerWithMorePoints()
+	{
+		GameManager manager = GameObject.Find("GameManager").GetComponent<GameManager>();
+		foreach (string number in new[] { "20", "19", "18", "17", "16", "15", "25" })
+		{
+			PlayerPrefs.SetInt(number + " count", 3);
+			PlayerPrefs.SetInt(number + " count_player2", 3);
+		}
+		GameManager.gamecricketSelected = true;
+		GameManager.GAMETYPE = "801";
+		GameManager.plyr1 = 0;
+		GameManager.plyr2 = 20;
+		manager.GAMESTAGE = "STAGE2";
+		Engine.Frame(null);
+		Assert.Equal("GAMEOVER", manager.GAMESTAGE);
+		Assert.Equal("SecndPlayer", PlayerPrefs.GetString("player Winner"));
+	}
+
 	/// <summary>A dart of that name lands on a cell with a Cricket, the hit's value read as DestroyARDart leaves it.</summary>
 	static void Hit(string dart, int value)
 	{
