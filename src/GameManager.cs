@@ -69,16 +69,17 @@ public class GameManager : MonoBehaviour {
 		Crt_textures_p1 = new Texture2D[6];
 		Crt_textures = new Texture2D[6];
 		// Slots 0-3 hold the mark images for counts 0 to 3 (player files 005-008, computer files
-		// 001-004); slots 4 and 5 reuse file 004 so a count that goes past three still draws.
+		// 001-004); slots 4 and 5 reuse each side's three-mark file (008 and 004) so a count that
+		// goes past three still draws.
 		for(int i = 0 ; i < 4; i++)
 		{
 			Crt_textures[i] = Resources.Load ("DartBoard/00"+(i+1)) as Texture2D;
 			Crt_textures_p1[i] = Resources.Load ("DartBoard/00"+(i+5)) as Texture2D;
 		}
 		Crt_textures[4] = Resources.Load ("DartBoard/00"+4) as Texture2D;
-		Crt_textures_p1[4] = Resources.Load ("DartBoard/00"+4) as Texture2D;
+		Crt_textures_p1[4] = Resources.Load ("DartBoard/00"+8) as Texture2D;
 		Crt_textures[5] = Resources.Load ("DartBoard/00"+4) as Texture2D;
-		Crt_textures_p1[5] = Resources.Load ("DartBoard/00"+4) as Texture2D;
+		Crt_textures_p1[5] = Resources.Load ("DartBoard/00"+8) as Texture2D;
 		
 		str3 = null;
 		str2 = null;
@@ -317,8 +318,7 @@ public class GameManager : MonoBehaviour {
 	{
 		if(quitDartGame)
 		{
-			// Both popups use window ID 1, and quitGame takes the branch for ID 1; the quit and
-			// missed-dart windows therefore share one ID when both are open.
+			// quitGame takes the branch for ID 1; the missed-dart window has ID 2 of its own.
 			QuitPopUPWindow = GUI.Window (1, scalRect_cs.scaledRect(150.4f,350.5f,458f,186f),quitGame, string.Empty,QuitPopUP);
 			// Set on every GUI pass while the quit popup is up, which holds dart movement in its
 			// paused state until a button clears quitDartGame.
@@ -326,9 +326,8 @@ public class GameManager : MonoBehaviour {
 		}
 		if (DartPhysics.DartMiss)
 		{
-			// Drawn after the quit window, so with both flags set the missed-dart window is the
-			// one that takes ID 1 last.
-			DartMissedWindow = GUI.Window(1, scalRect_cs.scaledRect(150.4f,350.5f,458f,165f),DartMissed, string.Empty, DartMissedPopup);
+			// Drawn after the quit window when both flags are set.
+			DartMissedWindow = GUI.Window(2, scalRect_cs.scaledRect(150.4f,350.5f,458f,165f),DartMissed, string.Empty, DartMissedPopup);
 		}
 		switch (GAMESTAGE) 
 		{

@@ -161,7 +161,7 @@ public class PlayTests
 		string[] screens = Game.Screens(Game.Start, Game.PlayCricket, "wait 1", Game.Single20, "screen", Game.Triple20, "screen");
 		Assert.Contains("Texture (155, 893.3, 30, 25) \"\" DartBoard/006", screens[0]);
 		Assert.Contains(Player(0), screens[0]);
-		Assert.Contains("Texture (155, 893.3, 30, 25) \"\" DartBoard/004", screens[1]);
+		Assert.Contains("Texture (155, 893.3, 30, 25) \"\" DartBoard/008", screens[1]);
 		Assert.Contains(Player(20), screens[1]);
 	}
 
