@@ -48,8 +48,8 @@ public class DestroyARDart : MonoBehaviour
 								hittedObjectNo = col.gameObject.name;
                                 // int.Parse throws if the segment's text is not a plain integer,
                                 // so every DartPosition TextMesh must hold only digits.
-                                int_col = (int)int.Parse((col.gameObject.GetComponent<TextMesh>().text));
-								GameManager.str1 = col.gameObject.GetComponent<TextMesh>().text.ToString();
+                                int_col = int.Parse(col.gameObject.GetComponent<TextMesh>().text);
+								GameManager.str1 = col.gameObject.GetComponent<TextMesh>().text;
                             }
                             else
                             {
@@ -66,8 +66,8 @@ public class DestroyARDart : MonoBehaviour
                     {
                             if (col.gameObject.GetComponent<TextMesh>() != null)
                             {
-                                int_col = (int)int.Parse((col.gameObject.GetComponent<TextMesh>().text));
-								GameManager.str2 = col.gameObject.GetComponent<TextMesh>().text.ToString();
+                                int_col = int.Parse(col.gameObject.GetComponent<TextMesh>().text);
+								GameManager.str2 = col.gameObject.GetComponent<TextMesh>().text;
                             }
                             else
                             {
@@ -82,8 +82,8 @@ public class DestroyARDart : MonoBehaviour
                     {
                             if (col.gameObject.GetComponent<TextMesh>() != null)
                             {
-                                int_col = (int)int.Parse((col.gameObject.GetComponent<TextMesh>().text));
-								GameManager.str3 = col.gameObject.GetComponent<TextMesh>().text.ToString();
+                                int_col = int.Parse(col.gameObject.GetComponent<TextMesh>().text);
+								GameManager.str3 = col.gameObject.GetComponent<TextMesh>().text;
                             }
                             else
                             {
