@@ -40,7 +40,7 @@ public class GameManager : MonoBehaviour {
 	public static bool gamecricketSelected = false;
 	public static bool showPopUp = true;
 	public Texture[] Crt_textures , Crt_textures_p1;
-	public string GAMESTAGE; // like MainMene stage, GameType stage or Playing stage.
+	public string GAMESTAGE; // like MainMenu stage, GameType stage or Playing stage.
 	public static string GAMETYPE;
 	public static int plyr1 = 0;
 	public static int plyr2 = 0;
@@ -148,9 +148,9 @@ public class GameManager : MonoBehaviour {
 					Destroy(GameObject.FindGameObjectWithTag("DartSwipe"));
 				}
 				DestroyARDart.NullStr();
-				// k switches the player name to "secondPlayer" on the next game pick; once set it
-				// is never put back to false here.
-				k=true;
+				// returnedToMenu switches the player name to "secondPlayer" on the next game pick;
+				// once set it is never put back to false here.
+				returnedToMenu=true;
 				DartPhysics.PlayerName = string.Empty;
 				str3 = null;
 				str2 = null;
@@ -179,7 +179,7 @@ public class GameManager : MonoBehaviour {
 				// GAMESTAGE is set again.
 				GAMESTAGE = string.Empty;
 				PlayerPrefs.SetString("QuitDartGame","yes");
-				k=true;
+				returnedToMenu=true;
 				DartPhysics.PlayerName=string.Empty;
 				str3 = null;
 				str2 = null;
@@ -288,7 +288,7 @@ public class GameManager : MonoBehaviour {
 		cricketScoreStyle.fontSize = Mathf.RoundToInt (0.045f * Screen.width);
 
 	}
-	public bool k;
+	public bool returnedToMenu;
 	/// <summary>
 	/// The OK button only clears DartMiss; OnGUI stops drawing this window from the next pass.
 	/// </summary>
@@ -299,7 +299,7 @@ public class GameManager : MonoBehaviour {
 			DartPhysics.DartMiss = false;
 		}
 	}
-	int kk;
+	int gameOverDelay;
 
 	public GUIStyle rotateBoardStyle;
 
@@ -376,9 +376,9 @@ public class GameManager : MonoBehaviour {
 				plyr1 = plyr2 = gameType;
 				DartPhysics.moving = true;
 				PlayerPrefs.SetString ("multiPlayer_option", "NotShow" );
-				// k is false only before the first return to the menu; from then on every game is
-				// started under "secondPlayer".
-				if(k == false)
+				// returnedToMenu is false only before the first return to the menu; from then on
+				// every game is started under "secondPlayer".
+				if(returnedToMenu == false)
 				{
 					DartPhysics.PlayerName="firstPlayer";
 				}
@@ -404,7 +404,7 @@ public class GameManager : MonoBehaviour {
 				GAMETYPE = "501";
 				DartPhysics.moving = true;
 				plyr1 = plyr2 = gameType;
-				if(k == false)
+				if(returnedToMenu == false)
 				{
 					DartPhysics.PlayerName="firstPlayer";
 				}
@@ -422,7 +422,7 @@ public class GameManager : MonoBehaviour {
 				PlayerPrefs.SetString ("multiPlayer_option", "NotShow" );
 
 				ResetCricketGamePlay();
-				if(k == false)
+				if(returnedToMenu == false)
 				{
 					DartPhysics.PlayerName="firstPlayer";
 				}
@@ -571,11 +571,11 @@ public class GameManager : MonoBehaviour {
 			// screen. OnGUI runs several times per frame, so this is not 50 frames.
 			if(PlayerPrefs.GetInt("finalScore") == 0)
 			{
-			kk++;
-				if(kk > 50)
+			gameOverDelay++;
+				if(gameOverDelay > 50)
 				{
 				GAMESTAGE = "GAMEOVER";
-				kk =0;
+				gameOverDelay =0;
 					// Putting finalScore back to 1 stops the countdown from firing again on the
 					// next game.
 					PlayerPrefs.SetInt("finalScore", 1);
@@ -614,7 +614,7 @@ public class GameManager : MonoBehaviour {
 						{
 							Destroy(GameObject.FindGameObjectWithTag("DartSwipe"));
 						}
-						k = true;
+						returnedToMenu = true;
 						DartPhysics.PlayerName=string.Empty;
 						str3 = null;
 						str2 = null;
@@ -643,7 +643,7 @@ public class GameManager : MonoBehaviour {
 							Destroy(GameObject.FindGameObjectWithTag("DartSwipe"));
 						}
 					
-						k = true;
+						returnedToMenu = true;
 						DartPhysics.PlayerName=string.Empty;
 						str3 = null;
 						str2 = null;
